@@ -211,7 +211,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskAlarmZoneInfo();
+            AskAlarmZoneInfo clone = (AskAlarmZoneInfo)MemberwiseClone();
+            clone.FieldPD = (byte[])FieldPD.Clone();
+            return clone;
         }
 
         [DispId(61)]

@@ -241,7 +241,7 @@ namespace Nit.Pelsario.Comm.Command
 
                 if (ContactNumber != null)   // Physical/mobile line number
                 {
-                    for (int i = 0; i < 48; i++)
+                    for (int i = 0; i < 48 && i < ContactNumber.Length; i++)
                     {
                         FieldINFO[i + 10] = ContactNumber[i];
                     }
@@ -291,7 +291,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskContactInfo();
+            AskContactInfo clone = (AskContactInfo)MemberwiseClone();
+            clone.FieldPD = (byte[])FieldPD.Clone();
+            return clone;
         }
 
         [DispId(61)]
@@ -340,7 +342,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskContactInfoEx();
+            AskContactInfoEx clone = (AskContactInfoEx)MemberwiseClone();
+            clone.FieldPD = (byte[])FieldPD.Clone();
+            return clone;
         }
 
         [DispId(61)]

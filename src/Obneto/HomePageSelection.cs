@@ -145,7 +145,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskHomePageSelection();
+            AskHomePageSelection clone = (AskHomePageSelection)MemberwiseClone();
+            clone.FieldPD = (byte[])FieldPD.Clone();
+            return clone;
         }
 
         [DispId(61)]

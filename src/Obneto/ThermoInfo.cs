@@ -203,7 +203,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskThermoInfo();
+            AskThermoInfo clone = (AskThermoInfo)MemberwiseClone();
+            clone.FieldPD = (byte[])FieldPD.Clone();
+            return clone;
         }
 
         [DispId(61)]

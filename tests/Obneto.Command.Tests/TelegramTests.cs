@@ -108,6 +108,8 @@ namespace Nit.Pelsario.Comm.Command.Tests
             var got = RoundTrip<ResponseContactInfo>(new ResponseContactInfo(0x0102, 0x0304, 0x0506, 0x0708, 1, 2, number, 3, 4));
             Assert.Equal((0x0102, 0x0304, 0x0506, 0x0708, 1, 2, 3, 4), (got.LocalIndex, got.GenIndex, got.UserIndex, got.NameIndex, got.PublicNumber, got.TypeNumber, got.RingtoneIndex, got.PictureIndex));
             Assert.Equal(number, got.ContactNumber);
+            Byte[] shortNumber = { 0x31, 0x32 };
+            Assert.Equal(shortNumber.Concat(new Byte[46]), RoundTrip<ExecuteContactInfo>(new ExecuteContactInfo(1, 0, 0, 0, 0, 0, shortNumber, 0, 0)).ContactNumber);
 
             var ask = new AskContactInfo { LocalIndex = 0x0A0B };
             ask.FieldPD[0] = 1;
@@ -181,6 +183,23 @@ namespace Nit.Pelsario.Comm.Command.Tests
             IMessage ambient = new ResponseSDAmbientInfo(2, 0x0304, AddressTypeEnum.AMB, 0x0506);
             Assert.Equal("ResponseSDAmbientInfo", ambient.Clone().ToString());
             Assert.Equal(ambient.GetBytes(), ambient.Clone().GetBytes());
+
+            Type[] asks = { typeof(AskAlarmZoneInfo), typeof(AskSDAmbientInfo), typeof(AskSDSourceInfo), typeof(AskThermoInfo),
+                typeof(AskHomePageSelection), typeof(AskMainPageSelection), typeof(AskSettings), typeof(AskSetAmplifierAddress),
+                typeof(AskContactInfo), typeof(AskContactInfoEx), typeof(AskRingtoneInfo) };
+            foreach (Type type in asks)
+            {
+                IMessage ask = (IMessage)Activator.CreateInstance(type);
+                Byte[] fc = ((Message)ask).FieldFC;
+                Byte[] telegram = WithFcs(0x7E, fc[0], fc[1], 0x03, 0x05, 0x06);
+                Assert.True(((IParse)ask).Parse(telegram));
+                IMessage copy = ask.Clone();
+                Assert.IsType(type, copy);
+                Assert.Equal(telegram, copy.GetBytes());
+                ((Message)copy).FieldPD[0] = 0;
+                Assert.Equal(telegram, ask.GetBytes());
+            }
+            Assert.Equal(5, ((AskAlarmZoneInfo)new AskAlarmZoneInfo { Id_Zone_Aux = 5 }.Clone()).Id_Zone_Aux);
         }
 
         #endregion

@@ -134,7 +134,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskSetAmplifierAddress();
+            AskSetAmplifierAddress clone = (AskSetAmplifierAddress)MemberwiseClone();
+            clone.FieldPD = (Byte[])FieldPD.Clone();
+            return clone;
         }
         /// <summary>
         /// ToString
@@ -397,7 +399,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskSettings();
+            AskSettings clone = (AskSettings)MemberwiseClone();
+            clone.FieldPD = (Byte[])FieldPD.Clone();
+            return clone;
         }
         /// <summary>
         /// ToString
@@ -679,7 +683,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskSDSourceInfo();
+            AskSDSourceInfo clone = (AskSDSourceInfo)MemberwiseClone();
+            clone.FieldPD = (Byte[])FieldPD.Clone();
+            return clone;
         }
         /// <summary>
         /// ToString
@@ -951,7 +957,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskRingtoneInfo();
+            AskRingtoneInfo clone = (AskRingtoneInfo)MemberwiseClone();
+            clone.FieldPD = (Byte[])FieldPD.Clone();
+            return clone;
         }
         /// <summary>
         /// ToString
@@ -1213,7 +1221,9 @@ namespace Nit.Pelsario.Comm.Command
         [DispId(60)]
         public new IMessage Clone()
         {
-            return new AskMainPageSelection();
+            AskMainPageSelection clone = (AskMainPageSelection)MemberwiseClone();
+            clone.FieldPD = (Byte[])FieldPD.Clone();
+            return clone;
         }
         /// <summary>
         /// ToString

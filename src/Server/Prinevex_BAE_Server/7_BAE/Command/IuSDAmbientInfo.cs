@@ -19,7 +19,9 @@ namespace Nit.Pelsario.Comm.Command
 		[System.Runtime.InteropServices.DispId(60)]
 		public IMessage Clone()
 		{
-			return new AskSDAmbientInfo();
+			AskSDAmbientInfo clone = (AskSDAmbientInfo)MemberwiseClone();
+			clone.FieldPD = (byte[])FieldPD.Clone();
+			return clone;
 		}
 
 		#endregion
