@@ -17,7 +17,7 @@ namespace Nit.Pelsario.Comm.Command
 		#region IMessage Members
 
 		[System.Runtime.InteropServices.DispId(60)]
-		public IMessage Clone()
+		public new IMessage Clone()
 		{
 			AskSDAmbientInfo clone = (AskSDAmbientInfo)MemberwiseClone();
 			clone.FieldPD = (byte[])FieldPD.Clone();
@@ -28,7 +28,7 @@ namespace Nit.Pelsario.Comm.Command
 	
 			#region Public Method ToString
 			[System.Runtime.InteropServices.DispId(61)]
-			public string ToString()
+			public new string ToString()
 			{
 				return "AskSDAmbientInfo";
 			}
@@ -70,7 +70,7 @@ namespace Nit.Pelsario.Comm.Command
 		#region IMessage Members
 
 		[System.Runtime.InteropServices.DispId(60)]
-		public IMessage Clone()
+		public new IMessage Clone()
 		{
 			return new ResponseSDAmbientInfo(this.Id_amb_pf,this.Address_amb_pf,this.AddressType,this.Text);
 		}
@@ -79,7 +79,7 @@ namespace Nit.Pelsario.Comm.Command
 	
 			#region Public Method ToString
 			[System.Runtime.InteropServices.DispId(61)]
-			public string ToString()
+			public new string ToString()
 			{
 				return "ResponseSDAmbientInfo";
 			}
@@ -117,7 +117,7 @@ namespace Nit.Pelsario.Comm.Command
 		#region IMessage Members
 
 		[System.Runtime.InteropServices.DispId(60)]
-		public IMessage Clone()
+		public new IMessage Clone()
 		{
 			return new ExecuteSDAmbientInfo(this.Id_amb_pf,this.Address_amb_pf,this.AddressType,this.Text);
 		}
@@ -126,7 +126,7 @@ namespace Nit.Pelsario.Comm.Command
 	
 			#region Public Method ToString
 			[System.Runtime.InteropServices.DispId(61)]
-			public string ToString()
+			public new string ToString()
 			{
 				return "ExecuteSDAmbientInfo";
 			}
