@@ -135,11 +135,7 @@ namespace Nit.Pelsario.Comm.Command
         {
             if (FieldFT == 126)
             {
-                byte[] bufferANS = new byte[2];
-
-                bufferANS[1] = 0;
-                bufferANS[0] = FieldPD[0];
-                if (BitConverter.ToUInt16(bufferANS, 0) >= 1)
+                if (FieldPD[0] >= 1)
                 {
                     base.FieldINFO = new byte[1];
 

@@ -632,11 +632,7 @@ namespace Nit.Pelsario.Comm.Command
         {
             if (FieldFT == 0x7E)
             {
-                Byte[] buv = new Byte[2];
-                buv[1] = 0x00;
-                buv[0] = FieldPD[0];
-
-                if (BitConverter.ToUInt16(buv, 0) >= 1)
+                if (FieldPD[0] >= 1)
                 {
                     base.FieldINFO = new Byte[1];
                     base.FieldINFO[0] = Id_source;
@@ -907,11 +903,7 @@ namespace Nit.Pelsario.Comm.Command
         {
             if (FieldFT == 0x7E)
             {
-                Byte[] buv = new Byte[2];
-                buv[1] = 0x00;
-                buv[0] = FieldPD[0];
-
-                if (BitConverter.ToUInt16(buv, 0) >= 1)
+                if (FieldPD[0] >= 1)
                 {
                     base.FieldINFO = new Byte[1];
                     base.FieldINFO[0] = RingtoneEvent;
@@ -1462,11 +1454,7 @@ namespace Nit.Pelsario.Comm.Command
         {
             if (FieldFT == 0x7E)
             {
-                Byte[] buv = new Byte[2];
-                buv[1] = 0x00;
-                buv[0] = FieldPD[0];
-
-                if (BitConverter.ToUInt16(buv, 0) >= 1)
+                if (FieldPD[0] >= 1)
                 {
                     base.FieldINFO = new Byte[1];
                     base.FieldINFO[0] = Id_amb_pf;
