@@ -124,8 +124,7 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x07;
-            Byte[] aby = new Byte[1];
-            FieldPD = aby;
+            FieldPD = new Byte[1];
         }
         /// <summary>
         /// Clone
@@ -162,9 +161,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x07;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
         }
         /// <summary>
         /// Init constructor
@@ -177,9 +175,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x07;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
             Init(command_address);
         }
         /// <summary>
@@ -220,9 +217,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x07;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
         }
         /// <summary>
         /// Init constructor
@@ -235,9 +231,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x07;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
             Init(command_address);
         }
         /// <summary>
@@ -389,8 +384,7 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x06;
-            Byte[] aby = new Byte[1];
-            FieldPD = aby;
+            FieldPD = new Byte[1];
         }
         /// <summary>
         /// Clone
@@ -427,9 +421,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x06;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
         }
         /// <summary>
         /// Init constructor
@@ -442,9 +435,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x06;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
             Init(master_clock);
         }
         /// <summary>
@@ -485,9 +477,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x06;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
         }
         /// <summary>
         /// Init constructor
@@ -500,9 +491,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x06;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
             Init(master_clock);
         }
         /// <summary>
@@ -667,9 +657,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x02;
-            Byte[] aby = new Byte[1];
-            aby[0] = 1;
-            FieldPD = aby;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 1;
             InitAsk();
         }
         /// <summary>
@@ -708,9 +697,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x02;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x04;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x04;
         }
         /// <summary>
         /// Init constructor
@@ -722,9 +710,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x02;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x04;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x04;
             Init(id_source, source_address, text);
         }
         /// <summary>
@@ -765,9 +752,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x02;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x04;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x04;
         }
         /// <summary>
         /// Init constructor
@@ -779,9 +765,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x02;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x04;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x04;
             Init(id_source, source_address, text);
         }
         /// <summary>
@@ -937,9 +922,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x09;
-            Byte[] aby = new Byte[1];
-            aby[0] = 1;
-            FieldPD = aby;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 1;
             InitAsk();
         }
         /// <summary>
@@ -978,9 +962,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x09;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x03;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x03;
         }
         /// <summary>
         /// Init constructor
@@ -992,9 +975,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x09;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x03;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x03;
             Init(RingtoneEvent, RingtoneIndex);
         }
         /// <summary>
@@ -1036,9 +1018,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x09;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x03;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x03;
         }
         /// <summary>
         /// Init constructor
@@ -1050,9 +1031,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x09;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x03;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x03;
             Init(RingtoneEvent, RingtoneIndex);
         }
         /// <summary>
@@ -1203,8 +1183,7 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x05;
-            Byte[] aby = new Byte[1];
-            FieldPD = aby;
+            FieldPD = new Byte[1];
         }
         /// <summary>
         /// Clone
@@ -1242,9 +1221,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x05;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
         }
         /// <summary>
         /// Init constructor
@@ -1257,9 +1235,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x05;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
             Init(home_page);
         }
         /// <summary>
@@ -1301,9 +1278,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x05;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
         }
         /// <summary>
         /// Init constructor
@@ -1316,9 +1292,8 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC = new Byte[2];
             FieldFC[0] = 0xF0;
             FieldFC[1] = 0x05;
-            Byte[] pdb = new Byte[1];
-            pdb[0] = 0x02;
-            FieldPD = pdb;
+            FieldPD = new Byte[1];
+            FieldPD[0] = 0x02;
             Init(home_page);
         }
         /// <summary>
