@@ -31,11 +31,11 @@ namespace Nit.Pelsario.Comm.Command
                 base.FieldINFO = value;
                 if (value != null && value.Length >= 1)
                 {
-                    Byte[] buv = new Byte[2];
-                    buv[1] = value[0];
-                    buv[0] = value[1];
+                    Byte[] bufferTemp = new Byte[2];
+                    bufferTemp[1] = value[0];
+                    bufferTemp[0] = value[1];
 
-                    Command_Address = BitConverter.ToUInt16(buv, 0);
+                    Command_Address = BitConverter.ToUInt16(bufferTemp, 0);
                 }
             }
         }
@@ -290,11 +290,11 @@ namespace Nit.Pelsario.Comm.Command
                 base.FieldINFO = value;
                 if (value != null && value.Length >= 1)
                 {
-                    Byte[] buv = new Byte[2];
-                    buv[1] = value[0];
-                    buv[0] = value[1];
+                    Byte[] bufferTemp = new Byte[2];
+                    bufferTemp[1] = value[0];
+                    bufferTemp[0] = value[1];
 
-                    MasterClock = BitConverter.ToUInt16(buv, 0);
+                    MasterClock = BitConverter.ToUInt16(bufferTemp, 0);
                 }
             }
         }
@@ -555,11 +555,11 @@ namespace Nit.Pelsario.Comm.Command
                     if (value.Length >= 4)
                     {
                         Source_address = value[1];
-                        Byte[] buv = new Byte[2];
-                        buv[1] = value[2];
-                        buv[0] = value[3];
+                        Byte[] bufferTemp = new Byte[2];
+                        bufferTemp[1] = value[2];
+                        bufferTemp[0] = value[3];
 
-                        Text = BitConverter.ToUInt16(buv, 0);
+                        Text = BitConverter.ToUInt16(bufferTemp, 0);
                     }
                 }
             }
@@ -823,11 +823,11 @@ namespace Nit.Pelsario.Comm.Command
                     RingtoneEvent = value[0];
                     if (value.Length >= 3)
                     {
-                        Byte[] buv = new Byte[2];
-                        buv[1] = value[1];
-                        buv[0] = value[2];
+                        Byte[] bufferTemp = new Byte[2];
+                        bufferTemp[1] = value[1];
+                        bufferTemp[0] = value[2];
 
-                        RingtoneIndex = BitConverter.ToUInt16(buv, 0);
+                        RingtoneIndex = BitConverter.ToUInt16(bufferTemp, 0);
                     }
                 }
             }
@@ -1090,11 +1090,11 @@ namespace Nit.Pelsario.Comm.Command
                 base.FieldINFO = value;
                 if (value != null && value.Length >= 1)
                 {
-                    Byte[] buv = new Byte[2];
-                    buv[1] = value[0];
-                    buv[0] = value[1];
+                    Byte[] bufferTemp = new Byte[2];
+                    bufferTemp[1] = value[0];
+                    bufferTemp[0] = value[1];
 
-                    HomePage = BitConverter.ToUInt16(buv, 0);
+                    HomePage = BitConverter.ToUInt16(bufferTemp, 0);
                 }
             }
         }
@@ -1354,17 +1354,17 @@ namespace Nit.Pelsario.Comm.Command
                     Id_amb_pf = value[0];
                     if (value.Length >= 6)
                     {
-                        Byte[] buv = new Byte[2];
-                        buv[1] = value[1];
-                        buv[0] = value[2];
+                        Byte[] bufferTemp = new Byte[2];
+                        bufferTemp[1] = value[1];
+                        bufferTemp[0] = value[2];
 
-                        Address_amb_pf = BitConverter.ToUInt16(buv, 0);
+                        Address_amb_pf = BitConverter.ToUInt16(bufferTemp, 0);
                         AddressType = (AddressTypeEnum)value[3];
 
-                        buv[1] = value[4];
-                        buv[0] = value[5];
+                        bufferTemp[1] = value[4];
+                        bufferTemp[0] = value[5];
 
-                        Text = BitConverter.ToUInt16(buv, 0);
+                        Text = BitConverter.ToUInt16(bufferTemp, 0);
                     }
                 }
             }
