@@ -839,14 +839,14 @@ namespace Nit.Pelsario.Comm.Command
         /// <summary>
         /// Clone constructor
         /// </summary>
-        /// <param name="si">Clone</param>
-        protected RingtoneInfo(RingtoneInfo si)
+        /// <param name="ri">Clone</param>
+        protected RingtoneInfo(RingtoneInfo ri)
         {
-            FieldFT = si.FieldFT;
-            FieldFC = si.FieldFC;
-            FieldPD = si.FieldPD;
-            FieldINFO = si.FieldINFO;
-            FieldFCS = si.FieldFCS;
+            FieldFT = ri.FieldFT;
+            FieldFC = ri.FieldFC;
+            FieldPD = ri.FieldPD;
+            FieldINFO = ri.FieldINFO;
+            FieldFCS = ri.FieldFCS;
         }
         [DispId(50)]
         public void Init(Byte ringtone_event, UInt16 ringtone_index)
@@ -968,7 +968,7 @@ namespace Nit.Pelsario.Comm.Command
         /// <summary>
         /// Init constructor
         /// </summary>
-        public ResponseRingtoneInfo(Byte RingtoneEvent, UInt16 RingtoneIndex)
+        public ResponseRingtoneInfo(Byte ringtone_event, UInt16 ringtone_index)
             : base()
         {
             FieldFT = 0x7F;
@@ -977,13 +977,13 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC[1] = 0x09;
             FieldPD = new Byte[1];
             FieldPD[0] = 0x03;
-            Init(RingtoneEvent, RingtoneIndex);
+            Init(ringtone_event, ringtone_index);
         }
         /// <summary>
         /// Clone constructor
         /// </summary>
-        /// <param name="si">Clone</param>
-        private ResponseRingtoneInfo(RingtoneInfo si) : base(si) { }
+        /// <param name="ri">Clone</param>
+        private ResponseRingtoneInfo(RingtoneInfo ri) : base(ri) { }
         /// <summary>
         /// Clone
         /// </summary>
@@ -1024,7 +1024,7 @@ namespace Nit.Pelsario.Comm.Command
         /// <summary>
         /// Init constructor
         /// </summary>
-        public ExecuteRingtoneInfo(Byte RingtoneEvent, UInt16 RingtoneIndex)
+        public ExecuteRingtoneInfo(Byte ringtone_event, UInt16 ringtone_index)
             : base()
         {
             FieldFT = 0x7D;
@@ -1033,13 +1033,13 @@ namespace Nit.Pelsario.Comm.Command
             FieldFC[1] = 0x09;
             FieldPD = new Byte[1];
             FieldPD[0] = 0x03;
-            Init(RingtoneEvent, RingtoneIndex);
+            Init(ringtone_event, ringtone_index);
         }
         /// <summary>
         /// Clone constructor
         /// </summary>
-        /// <param name="si">Clone</param>
-        private ExecuteRingtoneInfo(RingtoneInfo si) : base(si) { }
+        /// <param name="ri">Clone</param>
+        private ExecuteRingtoneInfo(RingtoneInfo ri) : base(ri) { }
         /// <summary>
         /// Clone
         /// </summary>
@@ -1242,8 +1242,8 @@ namespace Nit.Pelsario.Comm.Command
         /// <summary>
         /// Clone constructor
         /// </summary>
-        /// <param name="sai">Clone</param>
-        private ResponseMainPageSelection(MainPageSelection sai) : base(sai) { }
+        /// <param name="ms">Clone</param>
+        private ResponseMainPageSelection(MainPageSelection ms) : base(ms) { }
         /// <summary>
         /// Clone
         /// </summary>
@@ -1299,8 +1299,8 @@ namespace Nit.Pelsario.Comm.Command
         /// <summary>
         /// Clone constructor
         /// </summary>
-        /// <param name="sai">Clone</param>
-        private ExecuteMainPageSelection(MainPageSelection sai) : base(sai) { }
+        /// <param name="ms">Clone</param>
+        private ExecuteMainPageSelection(MainPageSelection ms) : base(ms) { }
         /// <summary>
         /// Clone
         /// </summary>
