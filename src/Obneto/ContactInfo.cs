@@ -232,8 +232,8 @@ namespace Nit.Pelsario.Comm.Command
                 FieldINFO[5] = (byte)UserIndex;
                 FieldINFO[6] = (byte)(NameIndex >> 8);   // NameIndex
                 FieldINFO[7] = (byte)NameIndex;
-                FieldINFO[8] = (byte)(PublicNumber);
-                FieldINFO[9] = (byte)TypeNumber;   // Type
+                FieldINFO[8] = PublicNumber;
+                FieldINFO[9] = TypeNumber;   // Type
 
                 if (ContactNumber != null)   // Physical/mobile line number
                 {
@@ -243,8 +243,8 @@ namespace Nit.Pelsario.Comm.Command
                     }
                 }
 
-                FieldINFO[58] = (byte)RingtoneIndex;   // RingtoneIndex
-                FieldINFO[59] = (byte)PictureIndex;   // PictureIndex
+                FieldINFO[58] = RingtoneIndex;   // RingtoneIndex
+                FieldINFO[59] = PictureIndex;   // PictureIndex
             }
 
             // 
