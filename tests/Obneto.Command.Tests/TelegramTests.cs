@@ -29,7 +29,7 @@ namespace Nit.Pelsario.Comm.Command.Tests
 
         #endregion
 
-        #region One test a command
+        #region Round trip of each command
 
         [Fact]
         public void AlarmZoneInfo()
@@ -130,7 +130,7 @@ namespace Nit.Pelsario.Comm.Command.Tests
 
         #endregion
 
-        #region Rules the commands rest on
+        #region Parse, Ask INFO and Clone
 
         [Fact]
         public void ParseFailsOnAChangedByteOrAShortTelegram()
